@@ -18,8 +18,10 @@ public class SkillSprint : Skill
 
     protected override void OnStartSpell()
     {
-        // A fresh set per cast, so each enemy can be hit once per dash but again on the next dash.
+        // A fresh set and timer per cast, so each enemy can be hit once per dash but again on the
+        // next dash.
         mCheckSet = new HashSet<Entity>();
+        mTime = 0f;
     }
 
     private HashSet<Entity> mCheckSet;

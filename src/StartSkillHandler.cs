@@ -64,13 +64,12 @@ public class StartSkillData
         id = skill.id;
         desid = skill.describe;
         this.level = level;
-        // Costs are read at the current level even when maxed. The coin and crystal arrays
-        // therefore need maxLevel+1 entries.
-        coin = skill.coin[level];
-        crystal = skill.crystal[level];
         full = level >= skill.maxLevel;
         if (!full)
         {
+            // Costs are read at the current level, so the arrays hold maxLevel entries.
+            coin = skill.coin[level];
+            crystal = skill.crystal[level];
             // Upgradable only when both the coin and the crystal balances cover the cost.
             this.canUp = StorageManager.GetInstance().GetGameInfo().coin >= this.coin 
                 && StorageManager.GetInstance().GetGameInfo().crystal >= this.crystal;

@@ -59,7 +59,12 @@ public class uiMain : MonoBehaviour
 
     void FreshCount()
     {
-
+        // Shows how many units are still alive in the battle.
+        int count = 0;
+        foreach (Unit unit in FindObjectsOfType<Unit>())
+            if (!unit.IsDead())
+                count++;
+        lastCount.text = count.ToString();
     }
 
 

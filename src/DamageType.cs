@@ -1,0 +1,4 @@
+public enum DamageType
+{
+    Physics,//物理伤害
+}

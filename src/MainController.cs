@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MainController : MonoBehaviour
+{
+    public Human hero;
+
+    public Human GetHero()
+    {
+        return hero;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The battle's result panel.
+/// </summary>
+public class ResultHandler : MonoBehaviour
+{
+}
