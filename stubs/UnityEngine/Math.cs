@@ -127,7 +127,7 @@ namespace UnityEngine
 		static float Degrees(float radians)
 		{
 			float d = radians * 180f / M.PI;
-			return d < 0 ? d + 360f : d;
+			return d < 0 ? d + 360f : d + 0f;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward)
