@@ -33,7 +33,7 @@ public abstract class Unit : Creature
         if (IsDead())
             return;
         mFSM.Update();
-        foreach (Skill skill in new List<Skill>(skills.Values))
+        foreach (Skill skill in skills.Values)
             skill.Update();
     }
 

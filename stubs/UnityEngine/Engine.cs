@@ -14,8 +14,6 @@ namespace UnityEngine
 		static List<Coroutine> sCoroutines = new List<Coroutine>();
 		static Dictionary<(System.Type, string, int), MethodInfo> sMessages = new Dictionary<(System.Type, string, int), MethodInfo>();
 
-		public static int frameCount { get; private set; }
-
 		/// <summary>An empty scene at time 0.</summary>
 		public static void Reset()
 		{
@@ -24,7 +22,6 @@ namespace UnityEngine
 			sCoroutines.Clear();
 			Resources.Clear();
 			Time.time = 0;
-			frameCount = 0;
 		}
 
 		/// <summary>Runs frames of one fixed step each: Start, FixedUpdate, Update, coroutines, Destroys.</summary>
@@ -34,7 +31,6 @@ namespace UnityEngine
 			{
 				Time.deltaTime = Time.fixedDeltaTime;
 				Time.time += Time.deltaTime;
-				frameCount++;
 				var behaviours = LiveObjects().SelectMany(g => g.mComponents).OfType<Behaviour>().ToList();
 				foreach (var b in behaviours.Where(b => !b.mStarted && b.mAwoken && Runs(b)))
 				{

@@ -85,7 +85,7 @@ namespace UnityEngine
 	public class Sprite : Object { }
 
 	/// <summary>
-	/// Play and CrossFade set the state. Each clip lasts 1 s at speed 1; when it ends it raises its
+	/// CrossFade sets the state. Each clip lasts 1 s at speed 1; when it ends it raises its
 	/// one animation event, OnEventTrigger(stateName), and starts again.
 	/// </summary>
 	public class Animator : Behaviour
@@ -94,8 +94,7 @@ namespace UnityEngine
 		string mState;
 		float mTime;
 
-		public void Play(string stateName) { mState = stateName; mTime = 0; }
-		public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
+		public void CrossFade(string stateName, float transitionDuration) { mState = stateName; mTime = 0; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(mState); }
 
 		void Update()
