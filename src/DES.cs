@@ -88,7 +88,7 @@ public class DES
 
             numArray[i - int_0] = num5;
         }
-        if ((buffer2[num3 - 1] > 0x7f) && (numArray[length - 1] == 1))
+        if ((buffer2[num3 - 1] > 0x7f) && (numArray[length - 1] == 1) && (num3 < buffer2.Length))
             num4 = length + 1;
 
         destinationArray = new byte[num4];

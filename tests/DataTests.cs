@@ -63,6 +63,7 @@ public class DataTests
 		Assert.ThrowsAny<System.Exception>(() => DES.Encode("hello", "key"));
 		Assert.Equal("abc...", DES.GetSubString("abcdefgh", 3, "..."));
 		Assert.Equal("abc", DES.GetSubString("abc", 5, "..."));
+		Assert.Equal("a中", DES.GetSubString("a中", 4, "..."));
 	}
 
 	static UIItemGrid Grid(string name)
