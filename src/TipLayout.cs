@@ -32,7 +32,10 @@ public class TipLayout : MonoBehaviour
     {
         iTween.MoveTo(gameObject, iTween.Hash("y", Screen.height, "time", 0.5f));
         textTip.text = content;
-        StartCoroutine(Close(time));
+        if (mIEClose != null)
+            StopCoroutine(mIEClose);
+        mIEClose = Close(time);
+        StartCoroutine(mIEClose);
       
     }
 

@@ -119,6 +119,11 @@ namespace UnityEngine
 			return c;
 		}
 
+		internal static void StopCoroutine(IEnumerator routine)
+		{
+			sCoroutines.RemoveAll(c => c.routine == routine);
+		}
+
 		static void Resume(Coroutine c)
 		{
 			if (!c.routine.MoveNext())

@@ -140,6 +140,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(routine); }
 	}
 
 	public class Coroutine
