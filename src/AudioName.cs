@@ -19,7 +19,7 @@ public class AudioName{
     private string dropitem = "dropitem";
 
     public string WeaponAttack() {
-        int index = Mathf.FloorToInt(Random.Range(0,2));
+        int index = Mathf.FloorToInt(Random.Range(0,wind_weapon.Length));
         return wind_weapon[index];
     }
 
