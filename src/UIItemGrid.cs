@@ -124,9 +124,7 @@ IPointerEnterHandler {
 	} 
 	public bool GridCondition(ItemData newitem)
     {
-        bool reture = true;
-
-        return reture;
+        return true;
     }
     /// <summary>
     /// Only asks both grids to refresh their lists; no item moves here.

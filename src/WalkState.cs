@@ -125,7 +125,7 @@ public class WalkState : FSMState {
 
     public override void Reason(){
         switch(mCurrentState){
-            case global::StateType.Escape:
+            case StateType.Escape:
                 {
                     // Time adds up per fixed step; once it reaches mEscapeTime the unit goes idle.
                     if(mEscapeCountTime < mEscapeTime){
@@ -135,7 +135,7 @@ public class WalkState : FSMState {
                     }
                 }
                 break;
-            case global::StateType.Chase:
+            case StateType.Chase:
                 {
                     if(!CanChase()){
                         mUnit.GetFSM().Idle();
