@@ -41,14 +41,14 @@ public class SkillCtrlLayout : MonoBehaviour
         {
             return;
         }
-        float currentCoolTime = player.GetCurrentAttackSkill().GetCurrentCoolTime();
+        float attackCoolTime = player.GetCurrentAttackSkill().GetCurrentCoolTime();
         // A cooldown of zero or less hides both the number and the baffle.
-        if (currentCoolTime > 0)
+        if (attackCoolTime > 0)
         {
             SetTransfomActive(attackCoolText.gameObject, true);
             // "#0.0" shows one decimal with at least one integer digit, e.g. 0.25 shows as "0.3"
             // and 12 as "12.0".
-            attackCoolText.text = currentCoolTime.ToString("#0.0");
+            attackCoolText.text = attackCoolTime.ToString("#0.0");
             SetTransfomActive(attackCoolBaffle, true);
         }
         else
@@ -56,11 +56,11 @@ public class SkillCtrlLayout : MonoBehaviour
             SetTransfomActive(attackCoolText.gameObject, false);
             SetTransfomActive(attackCoolBaffle, false);
         }
-        float currentCoolTime2 = player.skillRoll.GetCurrentCoolTime();
-        if (currentCoolTime2 > 0)
+        float rollCoolTime = player.skillRoll.GetCurrentCoolTime();
+        if (rollCoolTime > 0)
         {
             SetTransfomActive(rollCoolText.gameObject, true);
-            rollCoolText.text = currentCoolTime2.ToString("#0.0");
+            rollCoolText.text = rollCoolTime.ToString("#0.0");
             SetTransfomActive(rollCoolBaffle, true);
         }
         else
@@ -73,11 +73,11 @@ public class SkillCtrlLayout : MonoBehaviour
         if (player.HasWeapon())
         {
             SetTransfomActive(btnChangeWeapon, true);
-            float currentCoolTime3 = player.skillChangeWeapon.GetCurrentCoolTime();
-            if (currentCoolTime3 > 0)
+            float changeCoolTime = player.skillChangeWeapon.GetCurrentCoolTime();
+            if (changeCoolTime > 0)
             {
                 SetTransfomActive(changeCoolText.gameObject, true);
-                changeCoolText.text = currentCoolTime3.ToString("#0.0");
+                changeCoolText.text = changeCoolTime.ToString("#0.0");
                 SetTransfomActive(changeCoolBaffle, true);
             }
             else
