@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class StartBaseLayout : MonoBehaviour
 {
-    protected float bj = 0f;
+    protected float mCloseY = 0f;
 
     public Transform panel;
     // Use this for initialization
@@ -14,22 +14,22 @@ public class StartBaseLayout : MonoBehaviour
         if (panel != null)
         {
             RectTransform rect = GetComponent<RectTransform>();
-            float screen_ratio_o = scaler.referenceResolution.x / scaler.referenceResolution.y;
-            float screen_ratio_r = (float)Screen.width / (float)Screen.height;
+            float referenceRatio = scaler.referenceResolution.x / scaler.referenceResolution.y;
+            float screenRatio = (float)Screen.width / Screen.height;
             // Grows the inner panel when the screen is wider than the reference aspect. A 2.0
             // screen over a 1.78 reference scales it by about 1.12.
-            float panelRatio = screen_ratio_r / screen_ratio_o;
+            float panelRatio = screenRatio / referenceRatio;
             RectTransform panelRect = panel.GetComponent<RectTransform>();
             panelRect.localScale *= panelRatio;
-            float bj1 = scaler.referenceResolution.y;
-            // bj is the y for Close, in screen pixels: half the reference height plus half this
+            float referenceHeight = scaler.referenceResolution.y;
+            // mCloseY is the y for Close, in screen pixels: half the reference height plus half this
             // panel's scaled height. With reference 1080, height 1080 and screen 720 it gives 720.
-            bj = (bj1 / 2 + rect.localScale.y * rect.rect.height/2) * Screen.height / bj1;
+            mCloseY = (referenceHeight / 2 + rect.localScale.y * rect.rect.height/2) * Screen.height / referenceHeight;
         }
         else
         {
-            float bj1 = scaler.referenceResolution.y;
-            bj = (bj1 / 2 + GetComponent<RectTransform>().localScale.y * GetComponent<RectTransform>().rect.height/2) * Screen.height / bj1;
+            float referenceHeight = scaler.referenceResolution.y;
+            mCloseY = (referenceHeight / 2 + GetComponent<RectTransform>().localScale.y * GetComponent<RectTransform>().rect.height/2) * Screen.height / referenceHeight;
         }
     }
 
@@ -52,6 +52,6 @@ public class StartBaseLayout : MonoBehaviour
     /// </summary>
     public void Close()
     {
-        iTween.MoveTo(gameObject, iTween.Hash("y", bj, "time", 0.5f));
+        iTween.MoveTo(gameObject, iTween.Hash("y", mCloseY, "time", 0.5f));
     }
 }
