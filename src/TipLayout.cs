@@ -19,12 +19,12 @@ public class TipLayout : MonoBehaviour
     void Awake()
     {
         // A scene object named MainUI with a CanvasScaler must exist before this Awake runs.
-        GameObject gameObject = GameObject.Find("MainUI");
-        var size = gameObject.GetComponent<CanvasScaler>();
-        var w = size.referenceResolution.x;
+        GameObject mainUI = GameObject.Find("MainUI");
+        var scaler = mainUI.GetComponent<CanvasScaler>();
+        var referenceWidth = scaler.referenceResolution.x;
         // Banner height in screen pixels, assuming the canvas scales by width. Example: scale 1,
         // height 100, screen width 1920, reference width 960 gives 200.
-        mMoveY = transform.localScale.y * GetComponent<RectTransform>().rect.height * Screen.width / w;
+        mMoveY = transform.localScale.y * GetComponent<RectTransform>().rect.height * Screen.width / referenceWidth;
     }
 
     //显示tip
