@@ -19,7 +19,7 @@ public class AudioName{
     private string dropitem = "dropitem";
 
     public string WeaponAttack() {
-        int index = Mathf.FloorToInt(Random.Range(0,wind_weapon.Length));
+        int index = Random.Range(0,wind_weapon.Length);
         return wind_weapon[index];
     }
 
@@ -31,7 +31,7 @@ public class AudioName{
 
     public string WeaponHit()
     {
-        int index = Mathf.FloorToInt(Random.Range(0,4));
+        int index = Random.Range(0,hit_iron.Length);
         return hit_iron[index];
     }
 
@@ -62,7 +62,7 @@ public class AudioName{
     }
     public string FootSand()
     {
-        int index = Mathf.FloorToInt(Random.Range(0,foot.Length));
+        int index = Random.Range(0,foot.Length);
         return foot[index];
     }
 

@@ -177,7 +177,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static int FloorToInt(float f) { return (int)M.Floor(f); }
 		public static float Min(float a, float b) { return M.Min(a, b); }
 		public static float Max(float a, float b) { return M.Max(a, b); }
 	}
