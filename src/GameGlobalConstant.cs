@@ -23,16 +23,16 @@ public class GameGlobalConstant
 		{
 			int size = System.Enum.GetValues(typeof(PropertyType)).Length;
 			Levels = new float[size];
-			Levels[0] = 20f;//HP
-			Levels[1] = 8f;//ATTACK
-			Levels[2] = 5f;//DEFEND
-			Levels[3] = 0.08f;//ATTACK SPD
-			Levels[4] = 0.16f;//MOVE SPD
-			Levels[5] = 0.06f;//PHYSICS DAMAGE
-			Levels[6] = 0.04f;//CRITICAL CHANCE
-			Levels[7] = 0.01f;//CRITICAL DAMAGE
-			Levels[8] = 0.05f;//CRITICAL RESIST
-			Levels[9] = 3f;//STAMINA
+			Levels[(int)PropertyType.HP] = 20f;
+			Levels[(int)PropertyType.Attack] = 8f;
+			Levels[(int)PropertyType.Defend] = 5f;
+			Levels[(int)PropertyType.AttackSpeed] = 0.08f;
+			Levels[(int)PropertyType.MoveSpeed] = 0.16f;
+			Levels[(int)PropertyType.PhysicsDamage] = 0.06f;
+			Levels[(int)PropertyType.CriticalChance] = 0.04f;
+			Levels[(int)PropertyType.CriticalDamage] = 0.01f;
+			Levels[(int)PropertyType.CriticalResist] = 0.05f;
+			Levels[(int)PropertyType.Stamina] = 3f;
 		}
 		return Levels [(int)type];
 	}
