@@ -96,7 +96,7 @@ public class FSM
         mWalkState.ChangeDirection(direction);
     }
 
-    public void Escase(float time, List<Vector3> points)
+    public void Escape(float time, List<Vector3> points)
     {
         Change(mWalkState);
         mWalkState.Escape(time, points);

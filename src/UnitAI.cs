@@ -129,7 +129,7 @@ public class UnitAI : MonoBehaviour
 	protected virtual void OnCheckRisk()
 	{
 		if (mUnit.GetFSM().attackUnits.Count > 1)
-			mUnit.GetFSM().Escase(2f, mMapCtl.GetPatrolPoints());
+			mUnit.GetFSM().Escape(2f, mMapCtl.GetPatrolPoints());
 	}
 
 	public bool CheckLife()
@@ -291,7 +291,7 @@ public class UnitAI : MonoBehaviour
 					{
 						if (CheckChangeWeapon())
 						{
-							mUnit.GetFSM().Escase(coolTime, mMapCtl.GetPatrolPoints());
+							mUnit.GetFSM().Escape(coolTime, mMapCtl.GetPatrolPoints());
 						}
 					}
 				}
@@ -312,7 +312,7 @@ public class UnitAI : MonoBehaviour
 			}
 			else
 			{
-				mUnit.GetFSM().Escase(2f, mMapCtl.GetPatrolPoints());
+				mUnit.GetFSM().Escape(2f, mMapCtl.GetPatrolPoints());
 			}
 		}
 		return false;

@@ -54,7 +54,7 @@ public class UnitTests
 		Engine.Tick(30);
 		Assert.Equal(StateType.Idle, fsm.getStateType());
 
-		fsm.Escase(1f, new List<Vector3> { new Vector3(0, 0, -20) });
+		fsm.Escape(1f, new List<Vector3> { new Vector3(0, 0, -20) });
 		Engine.Tick(45);
 		Assert.Equal(StateType.Escape, fsm.getStateType());
 		Engine.Tick(10);
