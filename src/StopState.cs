@@ -50,40 +50,40 @@ public class StopState : FSMState
         // Duration and force both scale with multiple, while animator speed divides by it, so the
         // animation stretches to fill the longer flight; a multiple of 0 gives infinite speed.
         mFlyByHitTime = 1.2f * multiple;
-        var source = mUnit.transform.position - src.transform.position;
-        source = source.normalized;
+        var direction = mUnit.transform.position - src.transform.position;
+        direction = direction.normalized;
         if (isY)
         {
-            source.x = 0;
-            source.z = 0;
+            direction.x = 0;
+            direction.z = 0;
             // A knockup discards horizontal direction and goes straight up; a knockback halves it
             // and lifts by 1.5.
-            source.y = 1.8f;
+            direction.y = 1.8f;
             mUnit.GetFSM().Hurt();
             mUnit.GetAnimator().speed = 0.4f / multiple;
         }
         else
         {
-            source.x /= 2.0f;
-            source.z /= 2.0f;
-            source.y = 1.5f;
+            direction.x /= 2.0f;
+            direction.z /= 2.0f;
+            direction.y = 1.5f;
             mUnit.RunAnimation("Hurt_Big", 0.05f);
             mUnit.GetAnimator().speed = 0.9f / multiple;
         }
-        mUnit.GetComponent<Rigidbody>().AddForce(source * 240f * multiple);
+        mUnit.GetComponent<Rigidbody>().AddForce(direction * 240f * multiple);
     }
     public void Push(Entity src, float multiple)
     {
         mUnit.GetFSM().Hurt();
         mCurrentState = StateType.Push;
         mPushTime = 0.5f * multiple;
-        var source = mUnit.transform.position - src.transform.position;
-        source = source.normalized;
+        var direction = mUnit.transform.position - src.transform.position;
+        direction = direction.normalized;
         // Flattening y after normalizing leaves the push shorter than 300 when the units sit at
         // different heights.
-        source.y = 0;
+        direction.y = 0;
         mUnit.GetAnimator().speed = 1f / multiple;
-        mUnit.GetComponent<Rigidbody>().AddForce(source * 300f * multiple);
+        mUnit.GetComponent<Rigidbody>().AddForce(direction * 300f * multiple);
     }
     public void Collect(ItemUnit item)
     {
