@@ -229,10 +229,10 @@ public class UnitAI : MonoBehaviour
 		{
 			if (mEnemyTr.childCount > 0)
 				mUnit.GetFSM().WalkToPos(
-					mEnemyTr.GetChild(UnityEngine.Random.Range(0, mEnemyTr.childCount)).transform.position);
+					mEnemyTr.GetChild(Random.Range(0, mEnemyTr.childCount)).transform.position);
 			else
 				mUnit.GetFSM().WalkToPos(
-					mMapCtl.GetPatrolPoints()[UnityEngine.Random.Range(0, mMapCtl.GetPatrolPoints().Count)]);
+					mMapCtl.GetPatrolPoints()[Random.Range(0, mMapCtl.GetPatrolPoints().Count)]);
 		}
 
 	}
